@@ -90,5 +90,27 @@ namespace RoutedLocalizationExample.Tests
             string result = LocalizationHelper.GetLocalisedUrl(uri, controllersNamesList, userLangs);
             Assert.AreEqual<string>("http://valid-domain-name.com:80/en/", result);
         }
+
+        [TestMethod]
+        public void LocaliseRouteWithSecondLangSupported_Success()
+        {
+            Uri uri = new Uri("http://valid-domain-name.com/Home/Index");
+            var controllersNamesList = GetMockedControllersNamesList();
+            // "ch-CH" is unsupported, so the next preference, "ru-RU", gives the code.
+            var userLangs = new List<string>() { "ch-CH", "ru-RU" };
+            string result = LocalizationHelper.GetLocalisedUrl(uri, controllersNamesList, userLangs);
+            Assert.AreEqual<string>("http://valid-domain-name.com:80/ru/Home/Index", result);
+        }
+
+        [TestMethod]
+        public void LocaliseRouteWithSupportedLocale_Success()
+        {
+            // "ru" is a supported code already in the path, so it is kept over the user's "en".
+            Uri uri = new Uri("http://valid-domain-name.com/ru/Home/Index");
+            var controllersNamesList = GetMockedControllersNamesList();
+            var userLangs = GetMockedUserLangs();
+            string result = LocalizationHelper.GetLocalisedUrl(uri, controllersNamesList, userLangs);
+            Assert.AreEqual<string>("http://valid-domain-name.com:80/ru/Home/Index", result);
+        }
     }
 }
